@@ -3,6 +3,9 @@ using Xunit;
 // each test plays the start's own scene, one step a line
 public class GameTests
 {
+    // one hit on the tree, then the wood taken to the fire
+    static readonly string[] feedFive = { "enter Tree", "13 Mouse0", "exit Tree", "enter Fire", "1 Mouse0" };
+
     static string Play(params string[] lines)
     {
         Program.Load();
@@ -54,13 +57,13 @@ public class GameTests
     [Fact]
     public void MouseAtTheFireStockpilesTheWoodAndLightsIt()
     {
-        Assert.StartsWith("Wood: 0 | StockPile: 5 | fire on", Play("enter Tree", "13 Mouse0", "exit Tree", "enter Fire", "1 Mouse0"));
+        Assert.StartsWith("Wood: 0 | StockPile: 5 | fire on", Play(feedFive));
     }
 
     [Fact]
     public void FireBurnsAWoodASecondAndGoesOutAtZero()
     {
-        Play("enter Tree", "13 Mouse0", "exit Tree", "enter Fire", "1 Mouse0");
+        Play(feedFive);
         Assert.Contains("StockPile: 4 | fire on", Program.Run("40"));
         Assert.Contains("StockPile: 3 | fire on", Program.Run("50"));
         Assert.Contains("StockPile: 0 | fire off", Program.Run("200"));
@@ -69,8 +72,7 @@ public class GameTests
     [Fact]
     public void StockpileLabelFollowsTheStockpile()
     {
-        Play("enter Tree", "13 Mouse0", "exit Tree", "enter Fire", "1 Mouse0", "exit Fire", "enter Tree", "13 Mouse0", "exit Tree", "enter Fire");
-        Assert.Contains("StockPile: 10 |", Program.Run("1 Mouse0"));
+        Assert.Contains("StockPile: 10 |", Play([.. feedFive, "exit Fire", .. feedFive]));
     }
 
     [Fact]
