@@ -28,7 +28,7 @@ public static class Program
     // one step: "<frames> [keys…]", "enter <name>" or "exit <name>"; returns what the screen shows
     public static string Run(string line)
     {
-        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        var words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).DefaultIfEmpty("0").ToArray();
         if (words[0] == "enter" || words[0] == "exit")
         {
             var other = words[1] == "Tree" ? tree : fire;

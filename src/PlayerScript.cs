@@ -37,7 +37,7 @@ public class PlayerScript : MonoBehaviour
     {
         if (Input.GetKey(KeyCode.LeftArrow) || Input.GetKey(KeyCode.RightArrow) || Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.D))
         {
-            float xspeed = player.velocity.x > maxHorizontalSpeed ? 0 : Input.GetAxis("Horizontal") * 3;
+            float xspeed = player.velocity.x > maxHorizontalSpeed || player.velocity.x < -maxHorizontalSpeed ? 0 : Input.GetAxis("Horizontal") * 3;
 
             float yspeed = (player.IsTouchingLayers(groundLayerMask) && xspeed != 0) ? 20 : 0;
             Vector2 speed = new Vector2(xspeed, yspeed);

@@ -48,11 +48,7 @@ public class TreeScript : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (treeRenderer.enabled)
-        {
-            choppable = true;
-        }
-        
+        choppable = true;
     }
 
     private void OnTriggerExit2D(Collider2D collision)

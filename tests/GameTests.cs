@@ -81,5 +81,6 @@ public class GameTests
         Assert.StartsWith("Wood: 0 |", Play("enter Tree", "exit Tree", "13 Mouse0"));
         Assert.Contains("fire off", Play("enter Fire", "1 Mouse0"));
         Assert.EndsWith("velocity (10.02, 66.80)", Play("170 D"));
+        Assert.EndsWith("velocity (-10.02, 66.80)", Play("170 A"));
     }
 }
